@@ -1,0 +1,77 @@
+using UnityEngine;
+using GoogleMobileAds.Api;
+
+/// <summary>
+/// Banner and interstitial are static so the static Load_/Hide_ methods can reach them; they hold
+/// whichever instance started last.
+/// </summary>
+public class AdmobAdds : MonoBehaviour {
+	public bool MainMenu_Banner;
+	public bool GameOver_Interstitial;
+	public string BannerID;
+	public string InterstitialID;
+	private static BannerView bannerView;
+	private static InterstitialAd interstitial;
+	void _LoadBanner()
+	{
+		bannerView = new BannerView ( BannerID, AdSize.Banner, AdPosition.Bottom);
+		var request = new AdRequest.Builder().Build ();
+		bannerView.LoadAd (request);
+	}
+
+	void _LoadInterstitial()
+	{
+		interstitial = new InterstitialAd ( InterstitialID );
+		var request = new AdRequest.Builder().Build ();
+		interstitial.LoadAd (request);
+	}
+
+	// Use this for initialization
+	void Start () {
+		_LoadBanner ();
+		_LoadInterstitial ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (MainMenu_Banner)
+		{
+			Load_Banner ();
+		}
+		// Runs every frame while the flag is set and an ad is loaded, so each loaded interstitial
+		// is shown and a new load requested.
+		if ( GameOver_Interstitial && interstitial.IsLoaded() )
+		{
+			Load_Interstitial ();
+		}
+
+	}
+
+	/// <summary>
+	/// Requests a fresh ad before showing the current one; Show only displays once IsLoaded is
+	/// true.
+	/// </summary>
+	public static void Load_Interstitial() 
+	{
+		var request = new AdRequest.Builder().Build ();
+		interstitial.LoadAd (request);
+		interstitial.Show ();
+	}
+
+	public static void Load_Banner() 
+	{
+		bannerView.Show ();
+	}
+	public static void Hide_Banner()
+	{
+		bannerView.Hide ();
+	}
+
+	/// <summary>
+	/// Destroy frees the interstitial; later calls need _LoadInterstitial to run again first.
+	/// </summary>
+	public static void Hide_Interstitial()
+	{
+		interstitial.Destroy ();
+	}
+}
