@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Motorcycle_Controller : MonoBehaviour {
+	public static int score;
+}

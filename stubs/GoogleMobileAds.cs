@@ -1,0 +1,94 @@
+// A plain stand-in for the Google Mobile Ads (AdMob) plug-in, not the service: no ad is fetched or
+// drawn. A load makes an ad ready at once, and each change of an ad's state is printed.
+using System;
+
+namespace GoogleMobileAds.Api
+{
+	public enum AdPosition { Bottom }
+
+	public class AdSize {
+		public static readonly AdSize Banner = new AdSize();
+	}
+
+	public class AdRequest {
+		public class Builder {
+			public AdRequest Build ()
+			{
+				return new AdRequest();
+			}
+		}
+	}
+
+	public class BannerView {
+		string id;
+		bool shown;
+
+		public BannerView (string adUnitId, AdSize adSize, AdPosition position)
+		{
+			id = adUnitId;
+		}
+
+		public void LoadAd (AdRequest request)
+		{
+		}
+
+		public void Show ()
+		{
+			if (!shown)
+			{
+				shown = true;
+				Console.WriteLine("ad: banner " + id + " shown");
+			}
+		}
+
+		public void Hide ()
+		{
+			if (shown)
+			{
+				shown = false;
+				Console.WriteLine("ad: banner " + id + " hidden");
+			}
+		}
+	}
+
+	public class InterstitialAd {
+		string id;
+		bool loaded;
+		bool destroyed;
+
+		public InterstitialAd (string adUnitId)
+		{
+			id = adUnitId;
+		}
+
+		public void LoadAd (AdRequest request)
+		{
+			loaded = !destroyed;
+		}
+
+		public bool IsLoaded ()
+		{
+			return loaded;
+		}
+
+		// Showing uses the loaded ad up.
+		public void Show ()
+		{
+			if (loaded)
+			{
+				loaded = false;
+				Console.WriteLine("ad: interstitial " + id + " shown");
+			}
+		}
+
+		public void Destroy ()
+		{
+			if (!destroyed)
+			{
+				destroyed = true;
+				loaded = false;
+				Console.WriteLine("ad: interstitial " + id + " destroyed");
+			}
+		}
+	}
+}
