@@ -36,14 +36,22 @@ public class GameTests {
 		return output.ToString();
 	}
 
-	static string[] Kills (int count)
+	static string[] Kills (int count, string counter = "LevelProgress")
 	{
-		return Enumerable.Repeat("send LevelProgress ZombieProgress", count).ToArray();
+		return Enumerable.Repeat("send " + counter + " ZombieProgress", count).ToArray();
 	}
 
 	static int Count (string text, string line)
 	{
 		return text.Split('\n').Count(l => l == line);
+	}
+
+	// The ad showed once in the output, and one fetched afterwards is not shown again.
+	void AssertHeyzapAdShownOnce (string output)
+	{
+		Assert.Equal(1, Count(output, "ad: Heyzap interstitial default shown"));
+		HZInterstitialAd.fetch("default");
+		Assert.DoesNotContain("ad: ", Play("wait 1"));
 	}
 
 	[Fact]
@@ -104,7 +112,7 @@ public class GameTests {
 
 		Start();
 		Play("load 2", "add Counter LevelProgress3");
-		Play(Enumerable.Repeat("send Counter ZombieProgress", 41).ToArray());
+		Play(Kills(41, "Counter"));
 		Assert.DoesNotContain("Box backGround", Play("screen"));
 		Assert.Contains("Box backGround", Play("send Counter ZombieProgress", "screen"));
 	}
@@ -138,9 +146,7 @@ public class GameTests {
 	{
 		Play("load Level1", "set Motorcycle_Controller.score 120");
 		string complete = Play("set LevelCompleteGUI.isComplete true", "wait 1", "screen");
-		Assert.Equal(1, Count(complete, "ad: Heyzap interstitial default shown"));
-		HZInterstitialAd.fetch("default");
-		Assert.DoesNotContain("ad: ", Play("wait 1"));
+		AssertHeyzapAdShownOnce(complete);
 		Assert.Contains("Label Score \"Congratulations! Your Score is: 120\"", complete);
 		Assert.Contains("scene 10 Level2", Play("click Next"));
 		Assert.Contains("Button level2 ", Play("load LevelSelect", "screen"));
@@ -154,9 +160,7 @@ public class GameTests {
 	{
 		Play("load 2");
 		string over = Play("set GameOver.isOver true", "wait 1", "screen");
-		Assert.Equal(1, Count(over, "ad: Heyzap interstitial default shown"));
-		HZInterstitialAd.fetch("default");
-		Assert.DoesNotContain("ad: ", Play("wait 1"));
+		AssertHeyzapAdShownOnce(over);
 		Assert.Contains("Box gOver_back \"Game Over\"", over);
 		Assert.Contains("scene 2 1", Play("click restart"));
 		Assert.Contains("scene 0 MainMenu", Play("set GameOver.isOver true", "click MainMenu"));
