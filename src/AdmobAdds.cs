@@ -14,6 +14,10 @@ public class AdmobAdds : MonoBehaviour {
 	private static InterstitialAd interstitial;
 	void _LoadBanner()
 	{
+		if (bannerView != null)
+		{
+			bannerView.Destroy ();
+		}
 		bannerView = new BannerView ( BannerID, AdSize.Banner, AdPosition.Bottom);
 		var request = new AdRequest.Builder().Build ();
 		bannerView.LoadAd (request);
@@ -21,6 +25,10 @@ public class AdmobAdds : MonoBehaviour {
 
 	void _LoadInterstitial()
 	{
+		if (interstitial != null)
+		{
+			interstitial.Destroy ();
+		}
 		interstitial = new InterstitialAd ( InterstitialID );
 		var request = new AdRequest.Builder().Build ();
 		interstitial.LoadAd (request);
@@ -38,24 +46,24 @@ public class AdmobAdds : MonoBehaviour {
 		{
 			Load_Banner ();
 		}
-		// Runs every frame while the flag is set and an ad is loaded, so each loaded interstitial
-		// is shown and a new load requested.
+		// Shows the first interstitial loaded while the flag is set, then clears the flag.
 		if ( GameOver_Interstitial && interstitial.IsLoaded() )
 		{
 			Load_Interstitial ();
+			GameOver_Interstitial = false;
 		}
 
 	}
 
 	/// <summary>
-	/// Requests a fresh ad before showing the current one; Show only displays once IsLoaded is
+	/// Shows the current ad, then requests a fresh one; Show only displays once IsLoaded is
 	/// true.
 	/// </summary>
 	public static void Load_Interstitial() 
 	{
+		interstitial.Show ();
 		var request = new AdRequest.Builder().Build ();
 		interstitial.LoadAd (request);
-		interstitial.Show ();
 	}
 
 	public static void Load_Banner() 

@@ -79,7 +79,10 @@ public class LevelComplete : MonoBehaviour {
 						PlayerPrefs.SetInt("LevelUnlocked",Application.loadedLevel+1);
 						Application.LoadLevel("MainMenu");
 					}
-					Application.LoadLevel(Application.loadedLevel + 1);
+					else
+					{
+						Application.LoadLevel(Application.loadedLevel + 1);
+					}
 				}
 			}
 			// Recomputed each pass because the remaining time and score may still change after

@@ -14,7 +14,6 @@ public class LevelProgress : MonoBehaviour {
 		{
 			Time.timeScale = 0;
 			LevelComplete.isComplete = true;
-			GameObject.Find ("LevelCompleteGUI").SendMessage("OnGUI",SendMessageOptions.DontRequireReceiver);
 		}
 	}
 

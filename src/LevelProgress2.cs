@@ -21,9 +21,6 @@ public class LevelProgress2 : MonoBehaviour {
 			{
 				Time.timeScale = 0;
 				LevelComplete.isComplete = true;
-				// DontRequireReceiver avoids an error if the object has no OnGUI, but Find throws
-				// when "LevelCompleteGUI" is absent.
-				GameObject.Find ("LevelCompleteGUI").SendMessage("OnGUI",SendMessageOptions.DontRequireReceiver);
 			}
 		}
 		if ( Application.loadedLevel == 3 && countZ >= 3 ) 
@@ -33,7 +30,6 @@ public class LevelProgress2 : MonoBehaviour {
 			{
 				Time.timeScale = 0;
 				LevelComplete.isComplete = true;
-				GameObject.Find ("LevelCompleteGUI").SendMessage("OnGUI",SendMessageOptions.DontRequireReceiver);
 			}
 		}
 		if ( Application.loadedLevel == 4 && countZ >= 3 ) 
@@ -43,7 +39,6 @@ public class LevelProgress2 : MonoBehaviour {
 			{
 				Time.timeScale = 0;
 				LevelComplete.isComplete = true;
-				GameObject.Find ("LevelCompleteGUI").SendMessage("OnGUI",SendMessageOptions.DontRequireReceiver);
 			}
 		}
 		if ( Application.loadedLevel == 5 && countZ >= 4 ) 
@@ -53,7 +48,6 @@ public class LevelProgress2 : MonoBehaviour {
 			{
 				Time.timeScale = 0;
 				LevelComplete.isComplete = true;
-				GameObject.Find ("LevelCompleteGUI").SendMessage("OnGUI",SendMessageOptions.DontRequireReceiver);
 			}
 		}
 		if ( Application.loadedLevel == 6 && countZ >= 5 ) 
@@ -63,7 +57,6 @@ public class LevelProgress2 : MonoBehaviour {
 			{
 				Time.timeScale = 0;
 				LevelComplete.isComplete = true;
-				GameObject.Find ("LevelCompleteGUI").SendMessage("OnGUI",SendMessageOptions.DontRequireReceiver);
 			}
 		}
 	}

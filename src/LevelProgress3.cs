@@ -14,7 +14,6 @@ public class LevelProgress3 : MonoBehaviour {
 		{
 			Time.timeScale = 0;
 			LevelComplete.isComplete = true;
-			GameObject.Find ("LevelCompleteGUI").SendMessage("OnGUI",SendMessageOptions.DontRequireReceiver);
 		}
 	}
 	

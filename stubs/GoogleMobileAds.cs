@@ -1,6 +1,8 @@
 // A plain stand-in for the Google Mobile Ads (AdMob) plug-in, not the service: no ad is fetched or
-// drawn. A load makes an ad ready at once, and each change of an ad's state is printed.
+// drawn. An interstitial is ready from the frame after its load, a new load drops the ad that was
+// ready, and each change of an ad's state is printed.
 using System;
+using UnityEngine;
 
 namespace GoogleMobileAds.Api
 {
@@ -49,11 +51,18 @@ namespace GoogleMobileAds.Api
 				Console.WriteLine("ad: banner " + id + " hidden");
 			}
 		}
+
+		public void Destroy ()
+		{
+			shown = false;
+			Console.WriteLine("ad: banner " + id + " destroyed");
+		}
 	}
 
 	public class InterstitialAd {
 		string id;
-		bool loaded;
+		bool loading;
+		int loadFrame;
 		bool destroyed;
 
 		public InterstitialAd (string adUnitId)
@@ -63,20 +72,21 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd (AdRequest request)
 		{
-			loaded = !destroyed;
+			loading = !destroyed;
+			loadFrame = Time.frameCount;
 		}
 
 		public bool IsLoaded ()
 		{
-			return loaded;
+			return loading && Time.frameCount > loadFrame;
 		}
 
 		// Showing uses the loaded ad up.
 		public void Show ()
 		{
-			if (loaded)
+			if (IsLoaded())
 			{
-				loaded = false;
+				loading = false;
 				Console.WriteLine("ad: interstitial " + id + " shown");
 			}
 		}
@@ -86,7 +96,7 @@ namespace GoogleMobileAds.Api
 			if (!destroyed)
 			{
 				destroyed = true;
-				loaded = false;
+				loading = false;
 				Console.WriteLine("ad: interstitial " + id + " destroyed");
 			}
 		}

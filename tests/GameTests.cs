@@ -103,18 +103,25 @@ public class GameTests {
 		Play("load 2");
 		Play(Kills(2));
 		Assert.DoesNotContain("Box backGround", Play("wait 1.9", "screen"));
-		Assert.Contains("Box backGround", Play("wait 0.1", "screen"));
+		AssertCompleteWithoutErrors(Play("wait 0.1", "screen"));
 
 		Start();
 		Play("load 2", "add Counter LevelProgress", "send Counter ZombieProgress");
 		Assert.DoesNotContain("Box backGround", Play("screen"));
-		Assert.Contains("Box backGround", Play("send Counter ZombieProgress", "screen"));
+		AssertCompleteWithoutErrors(Play("send Counter ZombieProgress", "screen"));
 
 		Start();
 		Play("load 2", "add Counter LevelProgress3");
 		Play(Kills(41, "Counter"));
 		Assert.DoesNotContain("Box backGround", Play("screen"));
-		Assert.Contains("Box backGround", Play("send Counter ZombieProgress", "screen"));
+		AssertCompleteWithoutErrors(Play("send Counter ZombieProgress", "screen"));
+	}
+
+	// The completion screen shows, and no script's GUI call failed on the way.
+	static void AssertCompleteWithoutErrors (string output)
+	{
+		Assert.Contains("Box backGround", output);
+		Assert.DoesNotContain("Exception", output);
 	}
 
 	[Fact]
@@ -245,7 +252,10 @@ public class GameTests {
 		string interstitial = Play("set AdmobAdds.GameOver_Interstitial true", "wait 1");
 		Assert.Equal(1, Count(interstitial, "ad: interstitial MainMenu/InterstitialID shown"));
 		Assert.Contains("ad: banner MainMenu/BannerID hidden", Play("set AdmobAdds.MainMenu_Banner false", "send Ads Hide_Banner"));
-		Assert.Contains("ad: interstitial MainMenu/InterstitialID destroyed", Play("send Ads Hide_Interstitial"));
+		string level = Play("load 2");
+		Assert.Contains("ad: banner MainMenu/BannerID destroyed", level);
+		Assert.Contains("ad: interstitial MainMenu/InterstitialID destroyed", level);
+		Assert.Contains("ad: interstitial 1/InterstitialID destroyed", Play("send Ads Hide_Interstitial"));
 	}
 
 	[Fact]

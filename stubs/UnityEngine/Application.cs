@@ -24,14 +24,14 @@ namespace UnityEngine
 			scenes.Add(new KeyValuePair<string, Action>(name, build));
 		}
 
-		// The first request of a frame is carried out when the frame ends.
+		// The last request of a frame is carried out when the frame ends.
 		public static void LoadLevel (int index)
 		{
 			if (index < 0 || index >= scenes.Count)
 			{
 				Console.Error.WriteLine("Scene " + index + " is not in the build list");
 			}
-			else if (next < 0)
+			else
 			{
 				next = index;
 			}
@@ -62,6 +62,7 @@ namespace UnityEngine
 		public static bool RunFrame ()
 		{
 			Time.deltaTime = 0.02f * Time.timeScale;
+			Time.frameCount++;
 			Input.NextFrame();
 			List<Component> scripts = GameObject.Scripts();
 			foreach (Component script in scripts)
@@ -118,6 +119,7 @@ namespace UnityEngine
 	public static class Time {
 		public static float timeScale = 1;
 		public static float deltaTime { get; internal set; }
+		public static int frameCount { get; internal set; }
 	}
 
 	public static class PlayerPrefs {

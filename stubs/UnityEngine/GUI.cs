@@ -81,7 +81,7 @@ namespace UnityEngine
 		public static bool Button (Rect position, string text, GUIStyle style)
 		{
 			Rect r = Draw("Button", position, text, style);
-			if (!inPass || repaint || Input.click == null)
+			if (repaint || Input.click == null)
 			{
 				return false;
 			}
@@ -94,10 +94,15 @@ namespace UnityEngine
 			return true;
 		}
 
+		// As in the engine, a control drawn outside OnGUI throws.
 		static Rect Draw (string kind, Rect position, string text, GUIStyle style)
 		{
+			if (!inPass)
+			{
+				throw new System.ArgumentException("You can only call GUI functions from inside OnGUI.");
+			}
 			Rect r = matrix.Apply(position);
-			if (inPass && repaint)
+			if (repaint)
 			{
 				shown.Add(new Control { kind = kind, style = style.name, text = text, rect = r });
 			}
